@@ -117,9 +117,9 @@ namespace SS_SongLister_II
 
                 //  Read all of the files from Directory
                 string[] sFileList = Directory.GetFiles(sFilePath);
-                // The trailing backslash lets the Replace below strip the folder and separator,
-                // e.g. "...\SongListings\Main_Rock.csv" becomes "Main_Rock", then "Rock".
-                sFilePath = sFilePath + "\\";
+                // The platform's trailing separator lets the Replace below strip the folder and
+                // separator, e.g. "...\SongListings\Main_Rock.csv" becomes "Main_Rock", then "Rock".
+                sFilePath = sFilePath + Path.DirectorySeparatorChar;
 
                 //  Process the returned array
                 if (sFileList.GetLength(0) > 0)
