@@ -132,6 +132,7 @@ namespace SS_SongLister_II
             this.Name = "ChooseSongList";
             this.Text = "ChooseSongList";
             this.Load += new System.EventHandler(this.ChooseSongList_Load);
+            this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(this.ChooseSongList_FormClosing);
             ((System.ComponentModel.ISupportInitialize)(this.OLVListings)).EndInit();
             this.ResumeLayout(false);
 

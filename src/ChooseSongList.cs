@@ -78,12 +78,12 @@ namespace SS_SongLister_II
             // CreateDirectory does nothing when the folder exists and creates missing parents.
             Directory.CreateDirectory(Path + STR_Base + STR_Files);            //  "\\SS_SongListFiles"
             Directory.CreateDirectory(Path + STR_Base + STR_Files + STR_Extra);    //  "\\SongListings"
+            Directory.CreateDirectory(Path + STR_Base + STR_Files + STR_list);     //  "\\PlayLists"
 
             //  Checing the Tests for the ConfifirmPath
             if (PathTpye == "List") {
                 STR_Value = Path + STR_Base + STR_Files + STR_Extra;
             }else if (PathTpye == "PlayLists") {
-                // The PlayLists folder is not created above, so this path may not exist yet.
                 STR_Value = Path + STR_Base + STR_Files + STR_list;
             }
             else {
@@ -169,7 +169,7 @@ namespace SS_SongLister_II
                 else
                 {
                     MessageBox.Show("There are no Song List files to load.");
-                    // With an empty folder the picker closes itself without setting StrReturned.
+                    // With an empty folder the picker closes itself; closing sets StrReturned.
                     ExitSubWindow();
                 }
             }
