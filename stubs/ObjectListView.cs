@@ -75,7 +75,6 @@ namespace BrightIdeasSoftware
             {
                 if (objects.Contains(item.Tag)) FillRow(item);
             }
-            Invalidate();
         }
 
         private void FillRow(ListViewItem item)
@@ -128,11 +127,6 @@ namespace BrightIdeasSoftware
         protected override void OnDrawColumnHeader(DrawListViewColumnHeaderEventArgs e)
         {
             e.DrawDefault = true;
-        }
-
-        protected override void OnDrawItem(DrawListViewItemEventArgs e)
-        {
-            e.DrawDefault = View != View.Details;
         }
 
         protected override void OnDrawSubItem(DrawListViewSubItemEventArgs e)
