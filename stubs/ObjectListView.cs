@@ -90,23 +90,19 @@ namespace BrightIdeasSoftware
         public void Sort(string columnText)
         {
             OLVColumn column = AllColumns.First(c => c.Text == columnText);
-            List<ListViewItem> rows = Items.Cast<ListViewItem>()
-                .OrderBy(item => column.GetValue(item.Tag)).ToList();
+            List<IGrouping<object, ListViewItem>> groups = Items.Cast<ListViewItem>()
+                .GroupBy(item => column.GetValue(item.Tag)).OrderBy(rows => rows.Key).ToList();
             BeginUpdate();
             Items.Clear();
             Groups.Clear();
-            foreach (ListViewItem item in rows)
+            foreach (IGrouping<object, ListViewItem> rows in groups)
             {
-                object key = column.GetValue(item.Tag);
-                ListViewGroup group = Groups[key.ToString()];
-                if (group == null)
+                ListViewGroup group = Groups.Add(rows.Key.ToString(), column.GroupKeyToTitleConverter(rows.Key));
+                foreach (ListViewItem item in rows)
                 {
-                    string title = column.GroupKeyToTitleConverter == null
-                        ? key.ToString() : column.GroupKeyToTitleConverter(key);
-                    group = Groups.Add(key.ToString(), title);
+                    item.Group = group;
+                    Items.Add(item);
                 }
-                item.Group = group;
-                Items.Add(item);
             }
             EndUpdate();
         }
@@ -132,14 +128,13 @@ namespace BrightIdeasSoftware
         protected override void OnDrawSubItem(DrawListViewSubItemEventArgs e)
         {
             ImageGetterDelegate getter = ((OLVColumn)Columns[e.ColumnIndex]).ImageGetter;
-            if (getter == null || SmallImageList == null)
+            if (getter == null)
             {
                 e.DrawDefault = true;
                 return;
             }
             e.DrawBackground();
-            Image picture = SmallImageList.Images[Convert.ToString(getter(e.Item.Tag))];
-            if (picture != null) e.Graphics.DrawImage(picture, e.Bounds.Location);
+            e.Graphics.DrawImage(SmallImageList.Images[Convert.ToString(getter(e.Item.Tag))], e.Bounds.Location);
         }
     }
 }
