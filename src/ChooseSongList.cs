@@ -169,8 +169,9 @@ namespace SS_SongLister_II
                 else
                 {
                     MessageBox.Show("There are no Song List files to load.");
-                    // With an empty folder the picker closes itself; closing sets StrReturned.
-                    ExitSubWindow();
+                    // With an empty folder the picker closes itself once shown, not inside Load
+                    // where Show would go on with a disposed form; closing sets StrReturned.
+                    BeginInvoke((MethodInvoker)ExitSubWindow);
                 }
             }
             catch (Exception EX)
@@ -237,23 +238,23 @@ namespace SS_SongLister_II
             {
                 case "Name":        //  Load the selected Selection
                 case "Select":      //  Load the selected Selection
-                    // e.RowIndex indexes FileList directly, so FileList must stay in the same
-                    // order as the rows shown; SortTheFileList sorts both by ListOrder to keep
-                    // them aligned.
-                    SSSongListerII.StrReturned = FileList[e.RowIndex].ListFileName;
+                    // e.Model is the clicked row's own Files object, whatever order the rows show.
+                    SSSongListerII.StrReturned = ((Files)e.Model).ListFileName;
                     Close();
                     Dispose();
                     break;
                 case "Delete":      //  Delete the selected Song List
                     //  One last chance to bail, just in case
                     if (MessageBox.Show("Are you SURE you want to delete\n" +
-                        FileList[e.RowIndex].ListName, "Critical Warning",
+                        ((Files)e.Model).ListName, "Critical Warning",
                         MessageBoxButtons.YesNo, MessageBoxIcon.Warning, MessageBoxDefaultButton.Button2) == System.Windows.Forms.DialogResult.Yes)
                     {
                         //  Delets the actual file
-                        File.Delete(FileList[e.RowIndex].ListFileName);
+                        // A file that can't be deleted shows why and keeps its row.
+                        try { File.Delete(((Files)e.Model).ListFileName); }
+                        catch (Exception EX) { MessageBox.Show(EX.Message); return; }
                         //  Remove the object from the ObjectListView
-                        FileList.RemoveAt(e.RowIndex);  //  Removes the current entry
+                        FileList.Remove((Files)e.Model);  //  Removes the current entry
                         //  Reset the OLV Container with with the new FileList.
                         OLVListings.SetObjects(FileList);
                         // Removing the entry shifts later row indexes, so the list is reset and

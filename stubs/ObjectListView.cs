@@ -34,6 +34,7 @@ namespace BrightIdeasSoftware
     public class CellClickEventArgs : EventArgs
     {
         public int RowIndex { get; set; }
+        public object Model { get; set; }
         public OLVColumn Column { get; set; }
     }
 
@@ -116,6 +117,7 @@ namespace BrightIdeasSoftware
             CellClick?.Invoke(this, new CellClickEventArgs
             {
                 RowIndex = hit.Item == null ? -1 : hit.Item.Index,
+                Model = hit.Item?.Tag,
                 Column = cell < 0 ? null : (OLVColumn)Columns[cell]
             });
         }
