@@ -65,7 +65,7 @@ namespace SS_SongLister_II
         }
 
         //  Used to build any required entries  in path.
-        public string ConfirmPath(string PathTpye)
+        public string ConfirmPath(string PathType)
         {
             string Path      = Environment.GetFolderPath(Environment.SpecialFolder.Personal);
             string STR_Base  = "\\MelbeTro Software";
@@ -81,13 +81,13 @@ namespace SS_SongLister_II
             Directory.CreateDirectory(Path + STR_Base + STR_Files + STR_list);     //  "\\PlayLists"
 
             //  Checing the Tests for the ConfifirmPath
-            if (PathTpye == "List") {
+            if (PathType == "List") {
                 STR_Value = Path + STR_Base + STR_Files + STR_Extra;
-            }else if (PathTpye == "PlayLists") {
+            }else if (PathType == "PlayLists") {
                 STR_Value = Path + STR_Base + STR_Files + STR_list;
             }
             else {
-                // Any other PathTpye returns the SS_SongListFiles folder.
+                // Any other PathType returns the SS_SongListFiles folder.
                 STR_Value = Path + STR_Base + STR_Files;
             }
             return STR_Value;
@@ -288,12 +288,12 @@ namespace SS_SongLister_II
 
         //  ChooseSongList Classes Below
         //  Class for the ObkectListView Below.
+        /// <summary>
+        /// One picker row; each property name matches an AspectName in the designer, so
+        /// renaming one leaves its column blank.
+        /// </summary>
         public class Files
         {
-            /// <summary>
-            /// One picker row; each property name matches an AspectName in the designer, so
-            /// renaming one leaves its column blank.
-            /// </summary>
             private int listorder;
             private string listtype;
             private string listname;
