@@ -257,8 +257,7 @@ namespace SS_SongLister_II
                         FileList.Remove((Files)e.Model);  //  Removes the current entry
                         //  Reset the OLV Container with with the new FileList.
                         OLVListings.SetObjects(FileList);
-                        // Removing the entry shifts later row indexes, so the list is reset and
-                        // re-sorted before the next click.
+                        // The rows are grouped and sized again without the removed entry.
                         SortTheFileList();
                         SizeTheFileList();
                         OLVListings.Refresh();
